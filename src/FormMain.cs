@@ -98,7 +98,8 @@ namespace MapEditor
 
         private void FormMain_SizeChanged(object sender, EventArgs e)
         {
-
+            if (UpdateTimer == null)    // InitializeComponent's auto-scaling resizes the form before the timer exists
+                return;
             UpdateTimer.Change(Timeout.Infinite, 0);
 
             if (this.WindowState == FormWindowState.Minimized)
