@@ -240,6 +240,7 @@ namespace MapEditor
 
         private void FormMain_Load(object sender, EventArgs e)
         {
+            lock (EditEnvironment.Sync) // viewThread reads the settings while Upgrade reloads them
             if (!Properties.Settings.Default.updated)
             {
                 Properties.Settings.Default.Upgrade();

@@ -66,6 +66,8 @@ namespace MapEditor
         private void UndoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             EditEnvironment.map.UndoPop();
+            if (EditEnvironment.paletteVisible == true)
+                frmChipMan.Reload();
         }
 
         private void EditToolStripMenuItem_DropDownOpening(object sender, EventArgs e)

@@ -185,8 +185,8 @@ namespace MapEditor
         /// <param name="newsize">指定のサイズ</param>
         public void Resize(Size newsize)
         {
-            // Cells in the overlap keep their chip; new cells get NullChip, or 0 when it is
-            // negative. Growing 3x2 to 5x2 fills columns 3-4; shrinking drops the cells outside.
+            // Cells in the overlap keep their chip; new cells get NullChip, or Chip.LastChip when it
+            // is negative. Growing 3x2 to 5x2 fills columns 3-4; shrinking drops the cells outside.
             ushort[,] temp = new ushort[newsize.Width, newsize.Height];
             for (int y = 0; y < temp.GetLength(1); y++)
             {
@@ -194,7 +194,7 @@ namespace MapEditor
                 {
                     if (x >= _map.GetLength(0) || y >= _map.GetLength(1))
                     {
-                        temp[x, y] = (ushort)(this.NullChip < 0 ? 0 : this.NullChip);
+                        temp[x, y] = (ushort)(this.NullChip < 0 ? this.Chip.LastChip : this.NullChip);
                     }
                     else
                     {

@@ -586,8 +586,8 @@ namespace MapEditor
             Table_Chip47.Add(205, new System.Drawing.Point(3, 1));
             Table_Chip47.Add(206, new System.Drawing.Point(2, 4));
             Table_Chip47.Add(207, new System.Drawing.Point(2, 1));
-            Table_Chip47.Add(208, new System.Drawing.Point(3, 1));
-            Table_Chip47.Add(209, new System.Drawing.Point(3, 1));
+            Table_Chip47.Add(208, new System.Drawing.Point(3, 2));
+            Table_Chip47.Add(209, new System.Drawing.Point(3, 2));
             Table_Chip47.Add(210, new System.Drawing.Point(6, 5));
             Table_Chip47.Add(211, new System.Drawing.Point(2, 2));
             Table_Chip47.Add(212, new System.Drawing.Point(3, 2));

@@ -83,6 +83,7 @@ namespace WindowsControlLibrary7
 
         string _templateItemName;
         Type _templateType;
+        object _dataSource;
         IBindingList _boundList;
         System.Collections.Generic.List<TemplateItem> _items = new System.Collections.Generic.List<TemplateItem>();
 
@@ -92,15 +93,23 @@ namespace WindowsControlLibrary7
             set { _templateItemName = value; _templateType = null; }
         }
 
-        protected override void OnDataSourceChanged(EventArgs e)
+        /// <summary>
+        /// The rows shown. The list keeps one item per row and its own selection, which only a
+        /// click or SelectedIndex changes.
+        /// </summary>
+        public new object DataSource
         {
-            base.OnDataSourceChanged(e);
-            if (_boundList != null)
-                _boundList.ListChanged -= BoundList_ListChanged;
-            _boundList = DataSource as IBindingList;
-            if (_boundList != null)
-                _boundList.ListChanged += BoundList_ListChanged;
-            UpdateRows();
+            get { return _dataSource; }
+            set
+            {
+                if (_boundList != null)
+                    _boundList.ListChanged -= BoundList_ListChanged;
+                _dataSource = value;
+                _boundList = value as IBindingList;
+                if (_boundList != null)
+                    _boundList.ListChanged += BoundList_ListChanged;
+                UpdateRows();
+            }
         }
 
         void BoundList_ListChanged(object sender, ListChangedEventArgs e)
@@ -132,8 +141,12 @@ namespace WindowsControlLibrary7
         /// </summary>
         void UpdateRows()
         {
-            IList list = DataSource as IList;
+            IList list = _dataSource as IList;
             int count = list == null ? 0 : list.Count;
+            while (Items.Count > count)
+                Items.RemoveAt(Items.Count - 1);
+            while (Items.Count < count)
+                Items.Add(Items.Count);
             Type type = FindTemplateType();
             if (type == null)
                 return;
