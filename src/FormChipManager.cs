@@ -81,7 +81,8 @@ namespace MapEditor {
             Pen selectpen;
 			e.Graphics.Clear(BGColor);
             MapChip CurChip = EditEnvironment.GetCurrentLayer().Chip;
-            e.Graphics.DrawImage(CurChip.Image, 0, 0, CurChip.Image.Width * pickerscale, CurChip.Image.Height * pickerscale);
+            using (Bitmap argb = new Bitmap(CurChip.Image)) // Mono draws nothing more on screen after a 24bpp image
+                e.Graphics.DrawImage(argb, 0, 0, CurChip.Image.Width * pickerscale, CurChip.Image.Height * pickerscale);
             selectpen = new Pen(Color.Black, 1);
             selectpen.DashPattern = new float[] { 1.0F, 1.0F };
             Pen srcpen = Pens.Red;
