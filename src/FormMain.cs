@@ -33,6 +33,7 @@ namespace MapEditor
             toolStripContainer1.BottomToolStripPanel.Name = "mainBPanel";
             toolStripContainer1.LeftToolStripPanel.Name = "mainLPanel";
             toolStripContainer1.RightToolStripPanel.Name = "mainRPanel";
+            toolStripContainer1.TopToolStripPanel.MinimumSize = new Size(0, menuStrip1.Height + toolStrip1.Height); // Mono sizes the panel to one row when both strips would fit in its width
 
             EditEnvironment.map = new Map();
             EditEnvironment.current_layer = 0;

@@ -181,7 +181,7 @@ namespace MapEditor {
             // 
             // nudInactiveAlpha
             // 
-            this.nudInactiveAlpha.Location = new System.Drawing.Point(180, 158);
+            this.nudInactiveAlpha.Location = new System.Drawing.Point(236, 158);
             this.nudInactiveAlpha.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
             this.nudInactiveAlpha.Name = "nudInactiveAlpha";
             this.nudInactiveAlpha.Size = new System.Drawing.Size(50, 19);
