@@ -392,6 +392,12 @@ namespace MapEditor.Tests
         [Fact]
         public void SettingsAreSavedOnExitAndRestored()
         {
+            // as a new user: no saved settings
+            string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (string company in Directory.Exists(local) ? Directory.GetDirectories(local) : new string[0])
+                foreach (string dir in Directory.GetDirectories(company, "MapEditor.Tests_*"))
+                    Directory.Delete(dir, true);
+            Settings.Default.Reload();
             f.Size = new Size(700, 500);
             UI.Get<ToolStripButton>(f, "tsbShowGrid").Checked = false;
             UI.Get<ToolStripButton>(f, "tsbUseAutoMap").Checked = true;
@@ -404,6 +410,7 @@ namespace MapEditor.Tests
                 Assert.Equal(new Size(700, 500), f.Size);
                 Assert.False(UI.Get<ToolStripButton>(f, "tsbShowGrid").Checked);
                 Assert.True(UI.Get<ToolStripButton>(f, "tsbUseAutoMap").Checked);
+                Assert.Equal(Color.Silver.ToArgb(), Settings.Default.GridColor.ToArgb());
             }
             finally
             {
