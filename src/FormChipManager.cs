@@ -28,7 +28,7 @@ namespace MapEditor {
             tsmBGColorPicker.Color = this.BGColor = SystemColors.Window;
 		}
 
-        private void UpdatePickerSize() {
+        public void UpdatePickerSize() {
             Size ChipSize;
 
             ChipSize = EditEnvironment.GetCurrentLayer().Chip.Image.Size;
@@ -202,19 +202,19 @@ namespace MapEditor {
 
                 // 座標移動差分
                 Point ptoffset = pixelpt;
-                ptoffset.Offset(1 - EditEnvironment.srcrect.Location.X, 1 - EditEnvironment.srcrect.Location.Y);
-                // 矩形範囲を現在地から移動差分に更新
-                Rectangle tmprect = EditEnvironment.srcrect;
+                ptoffset.Offset(1 - pbase.X, 1 - pbase.Y);
+                // 矩形範囲を起点から移動差分に更新
+                Rectangle tmprect = new Rectangle(pbase, Size.Empty);
                 tmprect.Size = (Size)ptoffset;
 
                 // 原点位置を補正して矩形範囲の再設定
                 if (pixelpt.X < pbase.X) {
                     tmprect.X = pixelpt.X;
-                    tmprect.Width = pbase.X - pixelpt.X;
+                    tmprect.Width = pbase.X - pixelpt.X + 1;
                 }
                 if (pixelpt.Y < pbase.Y) {
                     tmprect.Y = pixelpt.Y;
-                    tmprect.Height = pbase.Y - pixelpt.Y;
+                    tmprect.Height = pbase.Y - pixelpt.Y + 1;
                 }
 
                 // 選択範囲の変更
@@ -224,7 +224,7 @@ namespace MapEditor {
 			}
 		}
 
-        private void UpdateLayerList() {
+        public void UpdateLayerList() {
             this.layersListData.Rows.Clear();
 
             for (int i = 0; i < EditEnvironment.map.Items.Count; i++) {

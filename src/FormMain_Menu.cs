@@ -65,9 +65,16 @@ namespace MapEditor
 
         private void UndoToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            MapLayer current = EditEnvironment.GetCurrentLayer();
             EditEnvironment.map.UndoPop();
+            // 元のレイヤーが残っていればそのまま、消えていれば最も近いレイヤーを選ぶ
+            int index = EditEnvironment.map.Items.IndexOf(current);
+            EditEnvironment.current_layer = (index >= 0) ? index : Math.Min(EditEnvironment.current_layer, EditEnvironment.map.LayerCount - 1);
             if (EditEnvironment.paletteVisible == true)
-                frmChipMan.Reload();
+            {
+                frmChipMan.UpdateLayerList();
+                frmChipMan.UpdatePickerSize();
+            }
         }
 
         private void EditToolStripMenuItem_DropDownOpening(object sender, EventArgs e)

@@ -188,6 +188,10 @@ namespace MapEditor.Tests
         [Fact]
         public void UndoRestoresDrawingAndNamesTheNextUndo()
         {
+            UI.Answer(UI.Fill("txtName", "上"));
+            UI.Click(UI.Palette(f), "tsbLayerAdd_Click");
+            UI.Get<WindowsControlLibrary7.TemplateListBox>(UI.Palette(f), "layersList").SelectedIndex = 1;
+            EditEnvironment.srcrect = new Rectangle(3, 2, 1, 1);
             EditEnvironment.copysrc[0, 0] = 4;
             Down(MouseButtons.Left, 1, 1);
             Move(MouseButtons.Left, 2, 1);
@@ -197,7 +201,9 @@ namespace MapEditor.Tests
             UI.Click(f, "UndoToolStripMenuItem_Click");
             Assert.Equal(255, Layer[1, 1]);
             Assert.Equal(255, Layer[2, 1]);
-            Assert.False(EditEnvironment.map.UndoOK);
+            Assert.Equal("レイヤー 1", Layer.Name);
+            Assert.Equal(new Rectangle(3, 2, 1, 1), EditEnvironment.srcrect);
+            Assert.Equal("レイヤーの作成", EditEnvironment.map.UndoNextItem.ToString());
         }
 
         [Fact]

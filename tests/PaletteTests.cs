@@ -67,6 +67,17 @@ namespace MapEditor.Tests
             Assert.Equal(new ushort[,] { { 1, 17 }, { 2, 18 } }, EditEnvironment.copysrc);
             Assert.Equal(ToolType.Pen, EditEnvironment.current_tool);
 
+            UI.Mouse(p, "chipPicker_MouseDown", MouseButtons.Left, 7 * 16 + 1, 4 * 16 + 1);
+            UI.Mouse(p, "chipPicker_MouseMove", MouseButtons.Left, 5 * 16 + 1, 3 * 16 + 1);
+            UI.Mouse(p, "chipPicker_MouseUp", MouseButtons.Left, 5 * 16 + 1, 3 * 16 + 1);
+            Assert.Equal(new Rectangle(5, 3, 3, 2), EditEnvironment.srcrect);
+            Assert.Equal(new ushort[,] { { 53, 69 }, { 54, 70 }, { 55, 71 } }, EditEnvironment.copysrc);
+            UI.Mouse(p, "chipPicker_MouseDown", MouseButtons.Left, 7 * 16 + 1, 4 * 16 + 1);
+            UI.Mouse(p, "chipPicker_MouseMove", MouseButtons.Left, 5 * 16 + 1, 4 * 16 + 1);
+            UI.Mouse(p, "chipPicker_MouseMove", MouseButtons.Left, 9 * 16 + 1, 4 * 16 + 1);
+            Assert.Equal(new Rectangle(7, 4, 3, 1), EditEnvironment.srcrect);
+            UI.Mouse(p, "chipPicker_MouseUp", MouseButtons.Left, 9 * 16 + 1, 4 * 16 + 1);
+
             UI.Call(p, "tsmCZoom_Click", UI.Get<ToolStripMenuItem>(p, "tsmCZoom200"), EventArgs.Empty);
             Assert.Equal(new Size(512, 512), UI.Get<PictureBox>(p, "chipPicker").Size);
             UI.Mouse(p, "chipPicker_MouseDown", MouseButtons.Left, 40, 40);
@@ -101,6 +112,7 @@ namespace MapEditor.Tests
             Assert.Equal("上,レイヤー 1", Names());
             UI.Click(f, "UndoToolStripMenuItem_Click");
             Assert.Equal("レイヤー 1", Names());
+            Assert.Equal(0, List.SelectedIndex);
 
             AddLayer("上");
             UI.Answer(UI.Fill("txtName", "雲"));
@@ -122,6 +134,8 @@ namespace MapEditor.Tests
             Assert.Equal("上,レイヤー 1", Names());
             UI.Click(f, "UndoToolStripMenuItem_Click");
             Assert.Equal("レイヤー 1,上", Names());
+            Assert.Equal("上", EditEnvironment.GetCurrentLayer().Name);
+            Assert.Equal(1, List.SelectedIndex);
 
             UI.Answer(UI.Press("Yes"));
             UI.Click(p, "tsbLayerDelete_Click");
@@ -129,6 +143,8 @@ namespace MapEditor.Tests
             Assert.Equal(1, EditEnvironment.map.LayerCount);
             UI.Click(f, "UndoToolStripMenuItem_Click");
             Assert.Equal("レイヤー 1,上", Names());
+            Assert.Equal(2, List.Controls.OfType<LayerViewTemplate>().Count());
+            Assert.Equal(EditEnvironment.current_layer, List.SelectedIndex);
         }
 
         [Fact]
