@@ -32,6 +32,8 @@ namespace MapEditor {
             Size ChipSize;
 
             ChipSize = EditEnvironment.GetCurrentLayer().Chip.Image.Size;
+            if (this.chipPicker.Image != null)
+                this.chipPicker.Image.Dispose();
             this.chipPicker.Image = new Bitmap(ChipSize.Width, ChipSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb );
             Size sz = EditEnvironment.map[EditEnvironment.current_layer].Chip.Image.Size;
             sz.Width = (int)(sz.Width * pickerscale);
@@ -132,6 +134,7 @@ namespace MapEditor {
                 r.Height = (int)(r.Height * CurChip.ChipSize.Height * pickerscale) - 1;
                 e.Graphics.DrawRectangle(amappen, r);
             }
+            selectpen.Dispose();
 		}
 
 		private void chipPicker_MouseLeave(object sender, EventArgs e) {
@@ -411,7 +414,12 @@ namespace MapEditor {
             if (this.ofdChipLoad.ShowDialog() == DialogResult.OK) {
                 EditEnvironment.map.UndoPush(new UndoLayerChipEdit(EditEnvironment.map, EditEnvironment.GetCurrentLayer()));
 
-                EditEnvironment.GetCurrentLayer().Chip = LoadFromBinaryFile(this.ofdChipLoad.FileName);
+                try {
+                    EditEnvironment.GetCurrentLayer().Chip = LoadFromBinaryFile(this.ofdChipLoad.FileName);
+                } catch (Exception ex) {
+                    MessageBox.Show("チップ設定ファイルを開けませんでした。\n" + ex.Message, "チップ設定を開く", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
                 EditEnvironment.GetCurrentLayer().Chip.Filename = this.sfdChipSave.FileName = this.ofdChipLoad.FileName;
                 this.UpdatePickerSize();
                 return true;
@@ -427,18 +435,19 @@ namespace MapEditor {
         }
 
         protected static void SaveToBinaryFile(MapChip obj, string path) {
-            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-            BinaryFormatter bf = new BinaryFormatter();
-            bf.Serialize(fs, obj);
-            fs.Close();
+            using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write)) {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Serialize(fs, obj);
+            }
         }
 
         protected static MapChip LoadFromBinaryFile(string path) {
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-            BinaryFormatter bf = new BinaryFormatter();
-            MapChip data_p = bf.Deserialize(fs) as MapChip;
-            fs.Close();
-            return data_p;
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read)) {
+                BinaryFormatter bf = new BinaryFormatter();
+                // チップファイルに保存される型だけを復元する。チップ以外ならInvalidCastException
+                bf.Binder = new MapFileBinder();
+                return (MapChip)bf.Deserialize(fs);
+            }
         }
 
         private void tsbSaveChip_Click(object sender, EventArgs e) {
@@ -825,7 +834,7 @@ namespace MapEditor {
             this.tsmCZoom200.Name = "tsmCZoom200";
             this.tsmCZoom200.Size = new System.Drawing.Size(114, 22);
             this.tsmCZoom200.Tag = "200";
-            this.tsmCZoom200.Text = "200%(%2)";
+            this.tsmCZoom200.Text = "200%(&2)";
             this.tsmCZoom200.Click += new System.EventHandler(this.tsmCZoom_Click);
             // 
             // tsmBGColorPicker

@@ -140,6 +140,7 @@ namespace MapEditor
 
                     if (drawer.UpdateBuffer(EditEnvironment.scale, Settings.Default.DarkenInactiveLayer, Settings.Default.InactiveLayerAlpha, EditEnvironment.current_layer) == false)
                     {
+                        D3D.Device.EndScene();
                         return;
                     }
 

@@ -126,6 +126,9 @@ namespace MapEditor
             // 選択範囲初期化
             _before = EditEnvironment.viewrect;
             _pbase = GetLocationFromEditPosition(e.Location);
+            // はみ出させない
+            _pbase.X = Math.Min(_pbase.X, EditEnvironment.GetCurrentLayer().Size.Width - 1);
+            _pbase.Y = Math.Min(_pbase.Y, EditEnvironment.GetCurrentLayer().Size.Height - 1);
             EditEnvironment.viewrect.Location = _pbase;
             EditEnvironment.viewrect.Size = new Size(0, 0);
 

@@ -262,6 +262,7 @@ namespace MapEditor
             if (EditEnvironment.viewrect.Size.IsEmpty)
                 return;
 
+            EditEnvironment.map.UndoPush(new UndoLayerDrawing(EditEnvironment.map, EditEnvironment.GetCurrentLayer()));
             EditEnvironment.clipbuffer = new ushort[EditEnvironment.viewrect.Width, EditEnvironment.viewrect.Height];
             for (int cy = 0; cy < EditEnvironment.viewrect.Height; cy++)
             {
@@ -320,6 +321,7 @@ namespace MapEditor
                 return;
             if (EditEnvironment.viewrect.Size.IsEmpty)
                 return;
+            EditEnvironment.map.UndoPush(new UndoLayerDrawing(EditEnvironment.map, EditEnvironment.GetCurrentLayer()));
             EditEnvironment.GetCurrentLayer().Put(EditEnvironment.clipbuffer, EditEnvironment.viewrect.X, EditEnvironment.viewrect.Y);
         }
 
@@ -400,7 +402,13 @@ namespace MapEditor
                 byte layercount = reader.ReadByte();
                 reader.ReadByte();
 
+                // サイズの違う取り消し情報は戻せないので消す
+                map.UndoClear();
                 map.Resize(new Size(width, height));
+                UpdateScrollBarRange();
+                drawer.SetOffset(0, 0);
+                SyncScrollBarsWithDrawer();
+                UpdateTitleBar();
                 for (int layer = layercount - 1; layer >= 0; layer--)
                 {
                     for (int h = 0; h < height; h++)

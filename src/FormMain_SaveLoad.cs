@@ -57,27 +57,27 @@ namespace MapEditor
 
         public static void SaveToBinaryFile(Map obj, string path)
         {
-            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
-                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            //オブジェクトのシリアル化（保存）
-            bf.Serialize(fs, obj);
-            //閉じる
-            fs.Close();
+            using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write))
+            {
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                //オブジェクトのシリアル化（保存）
+                bf.Serialize(fs, obj);
+            }
         }
 
         public static Map LoadFromBinaryFile(string path)
         {
 
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
-                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            //逆シリアル化して読み込む
-            Map obj = bf.Deserialize(fs) as Map;
-            //閉じる
-            fs.Close();
-
-            return obj;
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+            {
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                //マップファイルに保存される型だけを復元する
+                bf.Binder = new MapFileBinder();
+                //逆シリアル化して読み込む(マップ以外ならInvalidCastException)
+                return (Map)bf.Deserialize(fs);
+            }
         }
 
         private void tsbOpen_Click(object sender, EventArgs e)
@@ -134,13 +134,24 @@ namespace MapEditor
                 return false;
 
             UpdateTimer.Change(Timeout.Infinite, 0);
-            lock (EditEnvironment.Sync)
+            try
             {
-                EditEnvironment.map = LoadFromBinaryFile(filename);
-                EditEnvironment.map.FileName = filename;
-                drawer.Map = EditEnvironment.map;
+                lock (EditEnvironment.Sync)
+                {
+                    EditEnvironment.map = LoadFromBinaryFile(filename);
+                    EditEnvironment.map.FileName = filename;
+                    drawer.Map = EditEnvironment.map;
+                }
             }
-            UpdateTimer.Change(0, UPDATE_INTERVAL);
+            catch (Exception ex)
+            {
+                MessageBox.Show("マップファイルを開けませんでした。\n" + ex.Message, "マップを開く", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            finally
+            {
+                UpdateTimer.Change(0, UPDATE_INTERVAL);
+            }
 
             UpdateScrollBarRange();
             drawer.SetOffset(0, 0);

@@ -90,6 +90,7 @@ namespace MapEditor
             this._chipsize = new Size(chipw, chiph);
             this._colorkey = colorkey;
             _usecolorkey = true;
+            _img.Dispose();
             _img = (Bitmap)Bitmap.FromFile(_picturefilename);
             ReloadTexture();
         }
@@ -98,6 +99,8 @@ namespace MapEditor
             this._picturefilename = m._picturefilename;
             this._filename = m._filename;
             this._colorkey = m._colorkey;
+            this._usecolorkey = m._usecolorkey;
+            this._automap = new List<Automap>(m._automap);
             this._chipsize = m._chipsize;
             // A source without a picture file gets the blank default sheet, which also resets the
             // chip size to 16x16 and clears the key.
@@ -229,28 +232,34 @@ namespace MapEditor
         public void SetDefaultTexture()
         {
             System.Threading.Monitor.Enter(EditEnvironment.Sync);
-
-            this._chipsize = new Size(16, 16);
-            this._colorkey = Color.Transparent;
-            _usecolorkey = false;
-            // Blank 256x256 sheet: with 16x16 chips that is 16 columns by 16 rows, 256 chips, so
-            // LastChip is 255.
-            this._img = new System.Drawing.Bitmap(256, 256, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            this._src = new Texture(D3D.Device, _img, Usage.None, Pool.Managed);
-            this._picturefilename = "";
-            this._srcsize = _img.Size;
-            this._chipcounts = new Size(_srcsize.Width / _chipsize.Width, _srcsize.Height / _chipsize.Height);
-            SurfaceDescription d = _src.GetLevelDescription(0);
-            this._srctsize.Width = d.Width;
-            this._srctsize.Height = d.Height;
-
-            System.Threading.Monitor.Exit(EditEnvironment.Sync);
+            try
+            {
+                this._chipsize = new Size(16, 16);
+                this._colorkey = Color.Transparent;
+                _usecolorkey = false;
+                // Blank 256x256 sheet: with 16x16 chips that is 16 columns by 16 rows, 256 chips, so
+                // LastChip is 255.
+                this._img = new System.Drawing.Bitmap(256, 256, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                this._src = new Texture(D3D.Device, _img, Usage.None, Pool.Managed);
+                this._picturefilename = "";
+                this._srcsize = _img.Size;
+                this._chipcounts = new Size(_srcsize.Width / _chipsize.Width, _srcsize.Height / _chipsize.Height);
+                SurfaceDescription d = _src.GetLevelDescription(0);
+                this._srctsize.Width = d.Width;
+                this._srctsize.Height = d.Height;
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(EditEnvironment.Sync);
+            }
         }
 
         protected void ApplyColorkey()
         {
             // The keyed copy is always made fresh, so keying never alters _img. With the key off,
             // the texture uses this plain copy.
+            if (_imgcc != null)
+                _imgcc.Dispose();
             _imgcc = new Bitmap(_img);
 
             if (!_usecolorkey)
@@ -387,6 +396,8 @@ namespace MapEditor
                 _src.Dispose();
             if (_img != null)
                 _img.Dispose();
+            if (_imgcc != null)
+                _imgcc.Dispose();
         }
     }
 }

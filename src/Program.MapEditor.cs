@@ -195,10 +195,11 @@ namespace MapEditor
         /// </summary>
         public static void Release()
         {
-            // The line resources are disposed first, then the sprite. Any use of D3DLine or Sprite
-            // after this point fails.
+            // The line resources are disposed first, then the sprite and the device. Any use of
+            // D3DLine, Sprite or Device after this point fails.
             D3DLine.Release();
             _sprite.Dispose();
+            _device.Dispose();
         }
 
     }
@@ -223,8 +224,8 @@ namespace MapEditor
             {
                 using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(img))
                 {
-                    System.Drawing.SolidBrush sb = new System.Drawing.SolidBrush(System.Drawing.Color.White);
-                    g.FillRectangle(sb, new System.Drawing.Rectangle(0, 0, 64, 64));
+                    using (System.Drawing.SolidBrush sb = new System.Drawing.SolidBrush(System.Drawing.Color.White))
+                        g.FillRectangle(sb, new System.Drawing.Rectangle(0, 0, 64, 64));
                 }
 
                 // Pool.Managed lets this texture survive Device.Reset, which D3D calls right after

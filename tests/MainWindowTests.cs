@@ -120,6 +120,18 @@ namespace MapEditor.Tests
             Assert.Equal(9, Layer[2, 3]);
             Assert.Equal(path, EditEnvironment.map.FileName);
             Assert.Equal("saved - AIMS MapEditor", f.Text);
+
+            // a chip file is not a map: an error, and the open map stays
+            string achip = UI.Temp("notmap.amap");
+            UI.Call(typeof(FormChipManager), "SaveToBinaryFile", Layer.Chip, achip);
+            Map before = EditEnvironment.map;
+            string error = null;
+            UI.Answer(UI.File(achip), d => { error = d.Text; UI.Press("OK")(d); });
+            UI.Click(f, "tsbOpen_Click");
+            UI.AllAnswered();
+            Assert.Equal("マップを開く", error);
+            Assert.Same(before, EditEnvironment.map);
+            Assert.Equal(path, EditEnvironment.map.FileName);
         }
 
         [Fact]
@@ -159,9 +171,12 @@ namespace MapEditor.Tests
         [Fact]
         public void ImportFmfFillsTheLayersAndRefusesAWrongHeader()
         {
+            Down(MouseButtons.Left, 1, 1);
             UI.Answer(UI.Press("OK"), UI.File(WriteFmf("in.fmf", "FMF_", 3, 2, 10)));
             UI.Click(f, "ImportToolStripMenuItem_Click");
             UI.AllAnswered();
+            Assert.False(EditEnvironment.map.UndoOK);
+            Assert.False(UI.Get<HScrollBar>(f, "ViewScrollX").Enabled);
             Assert.Equal(new Size(3, 2), Layer.Size);
             Assert.Equal(10, Layer[0, 0]);
             Assert.Equal(12, Layer[2, 0]);
@@ -227,6 +242,8 @@ namespace MapEditor.Tests
             Up(MouseButtons.Left, 5, 5);
             UI.Click(f, "PasteToolStripMenuItem_Click");
             Assert.Equal(4, Layer[6, 6]);
+            UI.Click(f, "UndoToolStripMenuItem_Click");
+            Assert.Equal(255, Layer[6, 6]);
 
             Down(MouseButtons.Left, 1, 1);
             Move(MouseButtons.Left, 1, 1);
@@ -234,6 +251,8 @@ namespace MapEditor.Tests
             UI.Click(f, "tsbCut_Click");
             Assert.Equal(new ushort[,] { { 1 } }, EditEnvironment.clipbuffer);
             Assert.Equal(255, Layer[1, 1]);
+            UI.Click(f, "UndoToolStripMenuItem_Click");
+            Assert.Equal(1, Layer[1, 1]);
 
             UI.Click(f, "SelectAllToolStripMenuItem1_Click");
             Assert.Equal(new Rectangle(0, 0, 50, 50), EditEnvironment.viewrect);
@@ -241,6 +260,12 @@ namespace MapEditor.Tests
             UI.Click(f, "FillToolStripMenuItem_Click");
             Assert.Equal(7, Layer[49, 49]);
             Assert.Equal(7, Layer[6, 6]);
+
+            // a drag started past the map's edge starts at the edge
+            EditEnvironment.map.Resize(new Size(10, 10));
+            Down(MouseButtons.Left, 20, 20);
+            Move(MouseButtons.Left, 5, 5);
+            Assert.Equal(new Rectangle(5, 5, 5, 5), EditEnvironment.viewrect);
         }
 
         [Fact]

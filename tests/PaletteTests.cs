@@ -172,6 +172,17 @@ namespace MapEditor.Tests
             Assert.Equal(new Size(2, 1), l.Chip.ChipCounts);
             Assert.Equal(achip, l.Chip.Filename);
 
+            // a map file is not a chip sheet: an error, and the sheet stays
+            string amap = UI.Temp("notchip.achip");
+            FormMain.SaveToBinaryFile(EditEnvironment.map, amap);
+            MapChip before = l.Chip;
+            string error = null;
+            UI.Answer(UI.File(amap), d => { error = d.Text; UI.Press("OK")(d); });
+            UI.Click(p, "tsbOpenChip_Click");
+            UI.AllAnswered();
+            Assert.Equal("チップ設定を開く", error);
+            Assert.Same(before, l.Chip);
+
             UI.Answer(UI.Fill("nudChipWidth", 8, "nudChipHeight", 8, "chkUseColorKey", true, "lblColorKey", Color.Lime));
             UI.Click(p, "tsbChipProperty_Click");
             UI.AllAnswered();
@@ -202,6 +213,14 @@ namespace MapEditor.Tests
             Assert.True(l.Chip.UseColorKey);
             Assert.Equal(0, l.Chip.Texture.Bitmap.GetPixel(50, 5).A);
             Assert.Equal(255, l.Chip.Texture.Bitmap.GetPixel(40, 5).A);
+
+            // the undo copy of the sheet keeps the key and the groups
+            UI.Answer(UI.Press("OK"));
+            UI.Click(p, "tsbChipProperty_Click");
+            UI.AllAnswered();
+            UI.Click(f, "UndoToolStripMenuItem_Click");
+            Assert.Equal(2, l.Chip.AutoMap.Count);
+            Assert.Equal(0, l.Chip.Texture.Bitmap.GetPixel(50, 5).A);
         }
     }
 }
