@@ -16,7 +16,7 @@ namespace MapEditor {
 		public Color context_color = Color.Transparent;
 
 	    public float pickerscale = 1;
-		public bool exact_path;
+		public bool dragging;
 
         public Color BGColor = SystemColors.Window;
 
@@ -29,12 +29,12 @@ namespace MapEditor {
 		}
 
         public void UpdatePickerSize() {
-            Size ChipSize;
+            Size imageSize;
 
-            ChipSize = EditEnvironment.GetCurrentLayer().Chip.Image.Size;
+            imageSize = EditEnvironment.GetCurrentLayer().Chip.Image.Size;
             if (this.chipPicker.Image != null)
                 this.chipPicker.Image.Dispose();
-            this.chipPicker.Image = new Bitmap(ChipSize.Width, ChipSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb );
+            this.chipPicker.Image = new Bitmap(imageSize.Width, imageSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb );
             Size sz = EditEnvironment.map[EditEnvironment.current_layer].Chip.Image.Size;
             sz.Width = (int)(sz.Width * pickerscale);
             sz.Height = (int)(sz.Height * pickerscale);
@@ -138,7 +138,7 @@ namespace MapEditor {
 		}
 
 		private void chipPicker_MouseLeave(object sender, EventArgs e) {
-            exact_path = false;
+            dragging = false;
             if (!before.IsEmpty) {
                 EditEnvironment.srcrect = before;
                 this.chipPicker.Refresh();
@@ -159,7 +159,7 @@ namespace MapEditor {
                 EditEnvironment.srcrect.Size = new Size(1, 1);
 
                 this.chipPicker.Refresh();
-                exact_path = true;
+                dragging = true;
             }
 
             if (e.Button == MouseButtons.Right) {
@@ -173,7 +173,7 @@ namespace MapEditor {
 		}
 
 		private void chipPicker_MouseUp(object sender, MouseEventArgs e) {
-            if (!exact_path) return;    //チップのクリック選択時以外は不実行
+            if (!dragging) return;    //チップのクリック選択時以外は不実行
 			if (e.Button == MouseButtons.Left) {
                 EditEnvironment.copysrc = new ushort[EditEnvironment.srcrect.Width, EditEnvironment.srcrect.Height];
                 for (int y = 0; y < EditEnvironment.srcrect.Height; y++)
@@ -182,7 +182,7 @@ namespace MapEditor {
 
                 before = new Rectangle();
                 this.chipPicker.Refresh();
-                exact_path = false;
+                dragging = false;
                 if (EditEnvironment.current_tool == ToolType.ChipPick || 
                     EditEnvironment.current_tool == ToolType.PastePen ||
                     EditEnvironment.current_tool == ToolType.TreeMap)
@@ -192,7 +192,7 @@ namespace MapEditor {
 
 		private void chipPicker_MouseMove(object sender, MouseEventArgs e) {
 			if (e.Button == MouseButtons.Left) {    //ドラッグ部分の表示
-                if (!exact_path) return;    //チップのクリック選択時以外は不実行
+                if (!dragging) return;    //チップのクリック選択時以外は不実行
                 Point pt = new Point((int)(e.Location.X / pickerscale), (int)(e.Location.Y / pickerscale));
                 MapChip CurChip = EditEnvironment.GetCurrentLayer().Chip;
                 Point pixelpt = CurChip.PixelToChipCoords(pt);

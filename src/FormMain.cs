@@ -17,7 +17,7 @@ namespace MapEditor
         System.Threading.Timer UpdateTimer;
         ToolStripButton[] tsbToolBoxes;
         FormChipManager frmChipMan;
-        bool exact_path;
+        bool dragging;
 
         Rectangle _before=new Rectangle();
         Point _pbase = new Point();

@@ -44,7 +44,7 @@ namespace MapEditor
 
         private void editScreen_MouseDown(object sender, MouseEventArgs e)
         {
-            exact_path = true;
+            dragging = true;
             switch (EditEnvironment.current_tool)
             {
                 case ToolType.Pen:
@@ -185,7 +185,7 @@ namespace MapEditor
                 tssChip.Text = "マップ範囲外";
             }
 
-            if (exact_path == false)
+            if (dragging == false)
                 return;
             switch (EditEnvironment.current_tool)
             {
@@ -299,9 +299,9 @@ namespace MapEditor
 
         private void editScreen_MouseUp(object sender, MouseEventArgs e)
         {
-            if (exact_path == false)
+            if (dragging == false)
                 return;
-            exact_path = false;
+            dragging = false;
             switch (EditEnvironment.current_tool)
             {
                 case ToolType.Select:

@@ -99,9 +99,9 @@ namespace MapEditor
         }
 
         // export map to file
-        private bool ExportMap(ExportType filetype, bool immidiate)
+        private bool ExportMap(ExportType filetype, bool immediate)
         {
-            if (immidiate == false)
+            if (immediate == false)
             {
                 if (EditEnvironment.map.Exportpath != "")
                 {

@@ -94,18 +94,18 @@ namespace MapEditor
                     MapChip mc = _map[i].Chip;
 
                     // One extra row and column covers the partly visible cell at the edge, clamped
-                    // to the layer size. ex holds the row limit and ey the column limit.
-                    int ex = _offs.Y + size.Height + 1;
-                    int ey = _offs.X + size.Width + 1;
+                    // to the layer size.
+                    int ey = _offs.Y + size.Height + 1;
+                    int ex = _offs.X + size.Width + 1;
 
-                    if (ex >= this._map[i].Size.Height)
-                        ex = this._map[i].Size.Height;
-                    if (ey >= this._map[i].Size.Width)
-                        ey = this._map[i].Size.Width;
+                    if (ey >= this._map[i].Size.Height)
+                        ey = this._map[i].Size.Height;
+                    if (ex >= this._map[i].Size.Width)
+                        ex = this._map[i].Size.Width;
 
-                    for (int y = _offs.Y; y < ex; y++)
+                    for (int y = _offs.Y; y < ey; y++)
                     {
-                        for (int x = _offs.X; x < ey; x++)
+                        for (int x = _offs.X; x < ex; x++)
                         {
                             // Empty cells are skipped, but the position still advances so later
                             // chips stay in their columns.
