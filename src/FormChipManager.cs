@@ -260,7 +260,7 @@ namespace MapEditor {
             this.odPictureImport.InitialDirectory = Path.GetDirectoryName(this.odPictureImport.FileName);
         }
 
-		private void toolStripButton6_Click(object sender, EventArgs e) {
+		private void tsbPictureImport_Click(object sender, EventArgs e) {
             if (this.odPictureImport.ShowDialog() == DialogResult.OK) {
                 EditEnvironment.GetCurrentLayer().Chip = new MapChip(this.odPictureImport.FileName, EditEnvironment.map.ChipSize.Width, EditEnvironment.map.ChipSize.Height);
                 this.UpdatePickerSize();
@@ -396,12 +396,12 @@ namespace MapEditor {
             this.chipPicker.Refresh();
         }
 
-        private void Automap16ToolStripMenuItem2_Click(object sender, EventArgs e) {
+        private void Automap16ToolStripMenuItem_Click(object sender, EventArgs e) {
             EditEnvironment.GetCurrentLayer().Chip.AutoMap.Add(new Automap(context_chipindex, context_position, AutomapType.Chip16));
             EditEnvironment.GetCurrentLayer().Chip.Modified = true;
         }
 
-        private void Automap47ToolStripMenuItem3_Click(object sender, EventArgs e) {
+        private void Automap47ToolStripMenuItem_Click(object sender, EventArgs e) {
             EditEnvironment.GetCurrentLayer().Chip.AutoMap.Add(new Automap(context_chipindex, context_position, AutomapType.Chip47));
             EditEnvironment.GetCurrentLayer().Chip.Modified = true;
         }
@@ -551,8 +551,8 @@ namespace MapEditor {
         private System.Windows.Forms.ToolStripMenuItem SetTransToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem AddAutomapToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem Automap16ToolStripMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem Automap47ToolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem Automap16ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem Automap47ToolStripMenuItem;
         private System.Windows.Forms.OpenFileDialog ofdChipLoad;
         private System.Windows.Forms.SaveFileDialog sfdChipSave;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
@@ -607,8 +607,8 @@ namespace MapEditor {
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.SetTransToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.AddAutomapToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.Automap16ToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.Automap47ToolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.Automap16ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.Automap47ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmColorHead = new System.Windows.Forms.ToolStripMenuItem();
             this.SetColorkeyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -744,7 +744,7 @@ namespace MapEditor {
             this.tsbPictureImport.Name = "tsbPictureImport";
             this.tsbPictureImport.Size = new System.Drawing.Size(23, 23);
             this.tsbPictureImport.Text = "画像ファイル読み込み";
-            this.tsbPictureImport.Click += new System.EventHandler(this.toolStripButton6_Click);
+            this.tsbPictureImport.Click += new System.EventHandler(this.tsbPictureImport_Click);
             // 
             // tsbPictureReplace
             // 
@@ -887,25 +887,25 @@ namespace MapEditor {
             // AddAutomapToolStripMenuItem
             // 
             this.AddAutomapToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.Automap16ToolStripMenuItem2,
-            this.Automap47ToolStripMenuItem3});
+            this.Automap16ToolStripMenuItem,
+            this.Automap47ToolStripMenuItem});
             this.AddAutomapToolStripMenuItem.Name = "AddAutomapToolStripMenuItem";
             this.AddAutomapToolStripMenuItem.Size = new System.Drawing.Size(262, 22);
             this.AddAutomapToolStripMenuItem.Text = "このチップを基準にオートマップを定義(&A)...";
             // 
-            // Automap16ToolStripMenuItem2
+            // Automap16ToolStripMenuItem
             // 
-            this.Automap16ToolStripMenuItem2.Name = "Automap16ToolStripMenuItem2";
-            this.Automap16ToolStripMenuItem2.Size = new System.Drawing.Size(191, 22);
-            this.Automap16ToolStripMenuItem2.Text = "4×4(4方向、16チップ)(&1)";
-            this.Automap16ToolStripMenuItem2.Click += new System.EventHandler(this.Automap16ToolStripMenuItem2_Click);
+            this.Automap16ToolStripMenuItem.Name = "Automap16ToolStripMenuItem";
+            this.Automap16ToolStripMenuItem.Size = new System.Drawing.Size(191, 22);
+            this.Automap16ToolStripMenuItem.Text = "4×4(4方向、16チップ)(&1)";
+            this.Automap16ToolStripMenuItem.Click += new System.EventHandler(this.Automap16ToolStripMenuItem_Click);
             // 
-            // Automap47ToolStripMenuItem3
+            // Automap47ToolStripMenuItem
             // 
-            this.Automap47ToolStripMenuItem3.Name = "Automap47ToolStripMenuItem3";
-            this.Automap47ToolStripMenuItem3.Size = new System.Drawing.Size(191, 22);
-            this.Automap47ToolStripMenuItem3.Text = "7×7(8方向、47チップ)(&2)";
-            this.Automap47ToolStripMenuItem3.Click += new System.EventHandler(this.Automap47ToolStripMenuItem3_Click);
+            this.Automap47ToolStripMenuItem.Name = "Automap47ToolStripMenuItem";
+            this.Automap47ToolStripMenuItem.Size = new System.Drawing.Size(191, 22);
+            this.Automap47ToolStripMenuItem.Text = "7×7(8方向、47チップ)(&2)";
+            this.Automap47ToolStripMenuItem.Click += new System.EventHandler(this.Automap47ToolStripMenuItem_Click);
             // 
             // toolStripSeparator4
             // 

@@ -47,7 +47,7 @@ namespace MapEditor
             this.CutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CopyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.PasteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SelectAllToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.SelectAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.FillToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
@@ -381,7 +381,7 @@ namespace MapEditor
             this.CutToolStripMenuItem,
             this.CopyToolStripMenuItem,
             this.PasteToolStripMenuItem,
-            this.SelectAllToolStripMenuItem1,
+            this.SelectAllToolStripMenuItem,
             this.toolStripSeparator7,
             this.FillToolStripMenuItem,
             this.toolStripSeparator8,
@@ -435,13 +435,13 @@ namespace MapEditor
             this.PasteToolStripMenuItem.Text = "貼り付け(&P)";
             this.PasteToolStripMenuItem.Click += new System.EventHandler(this.PasteToolStripMenuItem_Click);
             // 
-            // SelectAllToolStripMenuItem1
+            // SelectAllToolStripMenuItem
             // 
-            this.SelectAllToolStripMenuItem1.Name = "SelectAllToolStripMenuItem1";
-            this.SelectAllToolStripMenuItem1.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
-            this.SelectAllToolStripMenuItem1.Size = new System.Drawing.Size(227, 22);
-            this.SelectAllToolStripMenuItem1.Text = "すべて選択(&A)";
-            this.SelectAllToolStripMenuItem1.Click += new System.EventHandler(this.SelectAllToolStripMenuItem1_Click);
+            this.SelectAllToolStripMenuItem.Name = "SelectAllToolStripMenuItem";
+            this.SelectAllToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
+            this.SelectAllToolStripMenuItem.Size = new System.Drawing.Size(227, 22);
+            this.SelectAllToolStripMenuItem.Text = "すべて選択(&A)";
+            this.SelectAllToolStripMenuItem.Click += new System.EventHandler(this.SelectAllToolStripMenuItem_Click);
             // 
             // toolStripSeparator7
             // 
@@ -914,7 +914,7 @@ namespace MapEditor
         private System.Windows.Forms.ToolStripMenuItem tsmZoom100;
         private System.Windows.Forms.ToolStripMenuItem tsmZoom50;
         private System.Windows.Forms.ToolStripMenuItem tsmZoom25;
-        private System.Windows.Forms.ToolStripMenuItem SelectAllToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem SelectAllToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem PropertyToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
         private System.Windows.Forms.ToolStripButton tsbUndo;

@@ -341,7 +341,7 @@ namespace MapEditor
             edit_paste();
         }
 
-        private void SelectAllToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void SelectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             EditEnvironment.viewrect = new Rectangle(Point.Empty, EditEnvironment.map.MapSize);            
             UpdateEditButtonsEnabled();

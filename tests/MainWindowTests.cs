@@ -254,7 +254,7 @@ namespace MapEditor.Tests
             UI.Click(f, "UndoToolStripMenuItem_Click");
             Assert.Equal(1, Layer[1, 1]);
 
-            UI.Click(f, "SelectAllToolStripMenuItem1_Click");
+            UI.Click(f, "SelectAllToolStripMenuItem_Click");
             Assert.Equal(new Rectangle(0, 0, 50, 50), EditEnvironment.viewrect);
             EditEnvironment.copysrc = new ushort[,] { { 7 } };
             UI.Click(f, "FillToolStripMenuItem_Click");

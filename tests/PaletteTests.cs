@@ -151,7 +151,7 @@ namespace MapEditor.Tests
         public void ChipSheetPictureAchipAndProperties()
         {
             UI.Answer(UI.File(UI.SheetPicture("sheet.png")));
-            UI.Click(p, "toolStripButton6_Click");
+            UI.Click(p, "tsbPictureImport_Click");
             MapLayer l = EditEnvironment.GetCurrentLayer();
             Assert.Equal(new Size(4, 4), l.Chip.ChipCounts);
 
@@ -203,8 +203,8 @@ namespace MapEditor.Tests
             UI.Click(p, "SetTransToolStripMenuItem_Click");
             Assert.Equal(-1, l.NullChip);
 
-            UI.Click(p, "Automap16ToolStripMenuItem2_Click");
-            UI.Click(p, "Automap47ToolStripMenuItem3_Click");
+            UI.Click(p, "Automap16ToolStripMenuItem_Click");
+            UI.Click(p, "Automap47ToolStripMenuItem_Click");
             Assert.Equal(new Rectangle(1, 1, 4, 4), l.Chip.AutoMap[0].ToRectangle());
             Assert.Equal(new Rectangle(1, 1, 7, 7), l.Chip.AutoMap[1].ToRectangle());
 
