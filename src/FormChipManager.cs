@@ -62,8 +62,6 @@ namespace MapEditor {
             t.Columns.Add("Index", Type.GetType("System.Int32"));
 
             for (int i = 0; i < EditEnvironment.map.Items.Count; i++) {
-                MapLayer e = EditEnvironment.map.Items[i];
-
                 DataRow r = t.NewRow();
                 r["Index"] = i;
                 t.Rows.Add(r);
@@ -92,7 +90,7 @@ namespace MapEditor {
             Pen amappen = Pens.Orange;
 
             for (int i = 0; i < CurChip.Image.Size.Width / CurChip.ChipSize.Width; i++)
-                e.Graphics.DrawLine(selectpen, (float)i * CurChip.ChipSize.Width * pickerscale, 0, i * CurChip.ChipSize.Width * pickerscale, CurChip.Image.Height * pickerscale);
+                e.Graphics.DrawLine(selectpen, i * CurChip.ChipSize.Width * pickerscale, 0, i * CurChip.ChipSize.Width * pickerscale, CurChip.Image.Height * pickerscale);
             for (int i = 0; i < CurChip.Image.Size.Height / CurChip.ChipSize.Height; i++)
                 e.Graphics.DrawLine(selectpen, 0, i * CurChip.ChipSize.Height * pickerscale, CurChip.Image.Width * pickerscale, i * CurChip.ChipSize.Height * pickerscale);
 

@@ -115,7 +115,7 @@ namespace MapEditor
 
         public MapLayer this[int index]
         {
-            get { return (MapLayer)_layers[index]; }
+            get { return _layers[index]; }
             set { _layers[index] = value; }
         }
         public List<MapLayer> Items
@@ -137,7 +137,7 @@ namespace MapEditor
         }
         public MapLayer RemoveAt(int index)
         {
-            MapLayer m = (MapLayer)_layers[index];
+            MapLayer m = _layers[index];
             _layers.RemoveAt(index);
             _modified = true;
             return m;

@@ -189,7 +189,7 @@ namespace MapEditor
         {
             // The scaled chip size is truncated before dividing. 16 pixels at scale 1.5 is 24, so
             // screen x 50 falls in column 2. A scale below 1/16 makes the divisor 0.
-            return new Point(screen.X / (int)((float)_chipsize.Width * scale), screen.Y / (int)((float)_chipsize.Height * scale));
+            return new Point(screen.X / (int)(_chipsize.Width * scale), screen.Y / (int)(_chipsize.Height * scale));
         }
 
         /// <summary>
@@ -382,9 +382,8 @@ namespace MapEditor
         {
             get
             {
-                Size chipcounts = this.ChipCounts;
                 // A 16x16 grid of chips gives 255, the highest valid index.
-                return (ushort)(chipcounts.Height * this.ChipCounts.Width - 1);
+                return (ushort)(this.ChipCounts.Height * this.ChipCounts.Width - 1);
             }
         }
 

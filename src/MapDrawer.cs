@@ -113,10 +113,10 @@ namespace MapEditor
                             {
                                 D3D.Sprite.Draw2D(mc.Texture, mc.GetChipClipT(_map[i][x, y]), psz, position, c);
                             }
-                            position.X += (float)(_map.ChipSize.Width * scale);
+                            position.X += _map.ChipSize.Width * scale;
                         }
                         position.X = 0.0f;
-                        position.Y += (float)(_map.ChipSize.Height * scale);
+                        position.Y += _map.ChipSize.Height * scale;
                     }
                     // Submits this layer's sprites before the next layer is drawn over them.
                     D3D.Sprite.Flush();
