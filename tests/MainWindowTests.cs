@@ -8,7 +8,7 @@ using Xunit;
 namespace MapEditor.Tests
 {
     /// <summary>
-    /// The jobs of the main window: start, the File, Edit, View, Map and Help menus, the tools on
+    /// What the main window does: start, the File, Edit, View, Map and Help menus, the tools on
     /// the map view and the settings kept between runs.
     /// </summary>
     public class MainWindowTests : IDisposable

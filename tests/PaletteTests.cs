@@ -8,7 +8,7 @@ using Xunit;
 namespace MapEditor.Tests
 {
     /// <summary>
-    /// The jobs of the palette window: showing it, the chip view, the layer list and its buttons,
+    /// What the palette window does: showing it, the chip view, the layer list and its buttons,
     /// and the chip sheet.
     /// </summary>
     public class PaletteTests : IDisposable
