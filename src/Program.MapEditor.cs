@@ -206,7 +206,7 @@ namespace MapEditor
 
     public static class D3DLine
     {
-        static Microsoft.DirectX.Direct3D.Line _l;
+        static Microsoft.DirectX.Direct3D.Line _line;
         static Microsoft.DirectX.Direct3D.Texture _linetexture = null;
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace MapEditor
         {
             // This must run after D3D has created the device, because D3D.Device is still null
             // before then.
-            _l = new Microsoft.DirectX.Direct3D.Line(D3D.Device);
+            _line = new Microsoft.DirectX.Direct3D.Line(D3D.Device);
 
             //テクスチャを作る
             using (System.Drawing.Image img = new System.Drawing.Bitmap(64, 64, System.Drawing.Imaging.PixelFormat.Format32bppRgb))
@@ -241,21 +241,21 @@ namespace MapEditor
         /// </summary>
         public static void Release()
         {
-            _l.Dispose();
+            _line.Dispose();
             _linetexture.Dispose();
         }
 
         public static void Begin()
         {
-            _l.Begin();
+            _line.Begin();
             // The white texture is bound to stage 0 after Line.Begin, so it is in place for the
             // Draw calls that follow until End.
-            _l.Device.SetTexture(0, _linetexture);
+            _line.Device.SetTexture(0, _linetexture);
         }
 
         public static void End()
         {
-            _l.End();
+            _line.End();
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace MapEditor
         /// </summary>
         public static void DrawLine(Microsoft.DirectX.Vector2 v1, Microsoft.DirectX.Vector2 v2, System.Drawing.Color c)
         {
-            _l.Draw(new Microsoft.DirectX.Vector2[] { v1, v2 }, c);
+            _line.Draw(new Microsoft.DirectX.Vector2[] { v1, v2 }, c);
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace MapEditor
                 new Microsoft.DirectX.Vector2(v1.X, v2.Y),
                 new Microsoft.DirectX.Vector2(v1.X, v1.Y)
             };
-            _l.Draw(v, c);
+            _line.Draw(v, c);
         }
     }
 
